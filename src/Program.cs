@@ -17,7 +17,7 @@ namespace NetPowerZip
                 SingleInstanceWrapper wrapper = new SingleInstanceWrapper();
                 wrapper.Startup += Wrapper_Startup;
                 //接受命令行参数事件
-                wrapper.StartupNextInstance += Wrapper_StartupNextInstance; ;
+                wrapper.StartupNextInstance += Wrapper_StartupNextInstance;
                 // Run returns at once in a later launch; its arguments go to the running instance
                 // through StartupNextInstance.
                 wrapper.Run(args);
