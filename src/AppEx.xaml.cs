@@ -54,7 +54,7 @@ namespace NetPowerZip
                 if (ex != null)
                 {
 
-                    strInfo.Append(((Exception)e.ExceptionObject).ToString());
+                    strInfo.Append(ex.ToString());
                     AnalysisManager.ReportFormalException(ex, null, null, null);
                 }
                 else
