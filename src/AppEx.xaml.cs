@@ -77,7 +77,6 @@ namespace NetPowerZip
         {
             try
             {
-                string str = "捕获线程内未处理异常：" + e.Exception.ToString();
                 // Marking the exception observed keeps the finalizer thread from rethrowing it and
                 // ending the process.
                 e.SetObserved();//设置该异常已察觉（这样处理后就不会引起程序崩溃） 
